@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+
+namespace TORTARIO.FileSystemService
+{
+	/// <summary>
+	/// Collection of statistics.
+	/// </summary>
+	public class Statistics
+	{
+		private DurationList d = new DurationList();
+
+		/// <summary>
+		/// Average of operation durations in milliseconds.
+		/// </summary>
+		/// <returns></returns>
+		public int GetAverageDuration()
+		{
+			// Every method locks on the Statistics type itself, so all instances and the expiry
+			// timers share a single lock.
+			Monitor.Enter(typeof(Statistics));
+			try
+			{
+				int iDur;
+				TimeSpan tDur = new TimeSpan();
+				foreach (TimeSpan t in d)
+				{
+					tDur = tDur.Add(t);
+				}
+				// With no samples the average is 5000 ms; it is capped at 5000 and non-positive
+				// results also fall back to 5000.
+				if (d.Count == 0) iDur = 5000;
+				else iDur = (int)tDur.TotalMilliseconds / d.Count > 5000 ? 5000 : (int)tDur.TotalMilliseconds / d.Count;
+				if(iDur <= 0) iDur = 5000;
+				return iDur;
+			}
+			finally
+			{
+				Monitor.Exit(typeof(Statistics));
+			}
+		}
+
+		/// <summary>
+		/// Inserts TimeSpan value.
+		/// </summary>
+		/// <param name="t">The TimeSpan value.</param>
+		public void Insert(TimeSpan t)
+		{
+			Monitor.Enter(typeof(Statistics));
+			try
+			{
+				d.Insert(t);
+			}
+			finally
+			{
+				Monitor.Exit(typeof(Statistics));
+			}
+
+		}
+
+		/// <summary>
+		/// Gets the retry interval in milliseconds.
+		/// </summary>
+		/// <returns>The retry interval.</returns>
+		public int GetRetryInterval()
+		{
+			Monitor.Enter(typeof(Statistics));
+			try
+			{
+				int iRet = 5000;
+				// Example: 60 samples averaging 4000 ms gives 60/30 + 2000 = 2002, which is raised
+				// to 5000; the result is therefore never below 5000.
+				iRet = d.Count / 30 + (int)(0.5 * GetAverageDuration());
+				if (iRet <= 5000 || iRet >= Int32.MaxValue) iRet = 5000;
+				return iRet;
+			}
+			finally
+			{
+				Monitor.Exit(typeof(Statistics));
+			}
+		}
+	}
+
+	/// <summary>
+	/// Shadow class for statistics.
+	/// </summary>
+	class DurationList : List<TimeSpan>
+	{
+		/// <summary>
+		/// Inserts TimeSpan value.
+		/// </summary>
+		/// <param name="t">The TimeSpan value.</param>
+		public new void Insert(TimeSpan t)
+		{
+			// Each sample lives for ten minutes; a one-shot timer removes it again and is kept in
+			// Service.tl until it fires.
+			base.Insert(0, t);
+			TimerCallback tcb = new TimerCallback(t,this);
+			Timer ti = new Timer(tcb.TimerStateCallback, null, (int)new TimeSpan(0, 10, 0).TotalMilliseconds, -1); //default is 10 minutes
+			tcb.ti = ti;
+			Service.tl.Add(ti);
+		}
+
+		class TimerCallback
+		{
+			public Timer ti;
+			public DurationList an;
+			public TimeSpan t;
+			public TimerCallback(TimeSpan t, DurationList an)
+			{
+				this.t = t;
+				this.an = an;
+				this.ti = null;
+			}
+			public void TimerStateCallback(Object state)
+			{
+				Monitor.Enter(typeof(Statistics));
+				try
+				{
+					// This runs on a timer thread, so it takes the same lock as the readers before
+					// removing the sample.
+					an.Remove(t);
+					Service.tl.Remove(ti);
+					if (ti != null)
+						ti.Dispose();
+				}
+				finally
+				{
+					Monitor.Exit(typeof(Statistics));
+				}
+			}
+		}
+	}
+}
