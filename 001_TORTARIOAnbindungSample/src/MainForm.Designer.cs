@@ -166,6 +166,9 @@ namespace TORTARIO.Anbindung.Sample
                         case ArchiveAction.GetVerification:
                             this.ExecuteGetVerification();
                             break;
+                        case ArchiveAction.GetDocumentList:
+                            this.ExecuteGetDocumentList();
+                            break;
                     }
                 } catch (System.Exception ex) {
                     if (ex.Message.StartsWith("no documents")) {
