@@ -25,10 +25,10 @@ namespace TORTARIO.Tests
         /// Writes the service's config file beside its exe in the test folder, in the form that
         /// the shipped one has.
         /// </summary>
-        internal static void WriteConfig(string input, string output, int port, int timeOut, string on, string from, string to)
+        internal static void WriteConfig(string input, string output, int port, int timeOut, string on, string from, string to, string exeDir = null)
         {
             string url = "http://127.0.0.1:" + port + "/TORTARIO.WebServices.";
-            File.WriteAllText(Path.Combine(TestEnv.BinDir, "TORTARIO.FileSystemService.exe.config"), string.Format(@"<?xml version=""1.0"" encoding=""utf-8""?>
+            File.WriteAllText(Path.Combine(exeDir ?? TestEnv.BinDir, "TORTARIO.FileSystemService.exe.config"), string.Format(@"<?xml version=""1.0"" encoding=""utf-8""?>
 <configuration>
   <configSections>
     <section name=""TORTARIO.FileSystemService"" type=""TORTARIO.FileSystemService.Config, TORTARIO.FileSystemService"" />

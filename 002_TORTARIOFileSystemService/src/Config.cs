@@ -96,11 +96,19 @@ namespace TORTARIO.FileSystemService
 		}
 
 		/// <summary>
-		/// The account's full DOMAIN\name, e.g. "NETWORK SERVICE" gives "NT AUTHORITY\NETWORK SERVICE".
+		/// The account's full DOMAIN\name, as its SID names it; an account that this machine
+		/// cannot map, such as one of a domain it does not reach, keeps the name given.
 		/// </summary>
 		public static string GetFullLocalAccountName(string name)
 		{
-			return GetSid(name).Translate(typeof(NTAccount)).Value;
+			try
+			{
+				return GetSid(name).Translate(typeof(NTAccount)).Value;
+			}
+			catch (IdentityNotMappedException)
+			{
+				return name;
+			}
 		}
 	}
 
