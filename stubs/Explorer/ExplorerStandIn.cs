@@ -1,5 +1,5 @@
-// Stand-in for Windows Explorer (View Source Code): a plain window that lists the folder it is
-// given. Mono hands on the arguments parsed as a shell would, so a path's backslashes are lost
+// Stand-in for Windows Explorer (View Source Code), started through the script Explorer.exe: a
+// plain window that lists the folder it is given. Mono hands on the arguments parsed as a shell would, so a path's backslashes are lost
 // ("bin\Source" arrives as "binSource"); such a path is found again along its folders' names.
 using System;
 using System.IO;
