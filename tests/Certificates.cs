@@ -4,17 +4,22 @@ using System.Security.Cryptography.X509Certificates;
 namespace TORTARIO.Tests
 {
     /// <summary>
-    /// The stand-in CA and client certificate of stubs/make-certs.sh, made once for the tests.
+    /// The stand-in CA and client certificate of stubs/make-certs.sh, made for the tests.
     /// </summary>
     static class Certificates
     {
         public const string Password = "tortario";
         public static readonly string Pfx = Path.Combine(TestEnv.BinDir, "client.pfx");
 
+        static bool made;
+
+        /// <summary>Makes a new CA and client certificate once a test run, so that Mono trusts the CA.</summary>
         public static void Make()
         {
-            if (!File.Exists(Pfx))
-                TestEnv.Run("bash", "\"" + Path.Combine(TestEnv.BinDir, "..", "..", "stubs", "make-certs.sh") + "\" \"" + TestEnv.BinDir + "\"");
+            if (made)
+                return;
+            made = true;
+            TestEnv.Run("bash", "\"" + Path.Combine(TestEnv.BinDir, "..", "..", "stubs", "make-certs.sh") + "\" \"" + TestEnv.BinDir + "\"");
         }
 
         /// <summary>The client certificate, as the programs take it: without its private key.</summary>
