@@ -54,7 +54,6 @@ namespace TORTARIO.Tests
 
         static string Send(MainForm form, ServiceAction action, string file)
         {
-            C<TextBox>(form, "tbSourceFileName").Text = file;
             C<ComboBox>(form, "cbSendMethod").Text = action.ToString();
             C<TextBox>(form, "tbSourceFileName").Text = file;
             TestEnv.Call(form, "btProcess_Click", null, EventArgs.Empty);
