@@ -87,8 +87,15 @@ namespace TORTARIO.Tests
         [Fact]
         public void A2_ImportedCertificateIsListedAndTaken()
         {
-            WithForm(f => f is PasswordForm ? Dialogs.Type(f, Certificates.Password) : Dialogs.File(f, Certificates.Pfx), (form, dialogs) =>
+            string password = "wrong";
+            WithForm(f => f is PasswordForm ? Dialogs.Type(f, password) : Dialogs.File(f, Certificates.Pfx), (form, dialogs) =>
             {
+                // A wrong password is told in a message, and the sample goes on.
+                TestEnv.Call(form, "btImportCert_Click", null, EventArgs.Empty);
+                Assert.Contains("Error importing certificate.", dialogs.Last);
+                Assert.Equal("", C<TextBox>(form, "tbCertificateName").Text);
+
+                password = Certificates.Password;
                 TestEnv.Call(form, "btImportCert_Click", null, EventArgs.Empty);
                 Assert.Contains("TORTARIO Client", C<TextBox>(form, "tbCertificateName").Text);
                 form.ServiceCert = null;

@@ -120,7 +120,11 @@ namespace TORTARIO.Anbindung.Sample
         }
 
         private void btImportCert_Click(object sender, System.EventArgs e) {
-            this.ImportCert();
+            try {
+                this.ImportCert();
+            } catch (System.Exception ex) {
+                System.Windows.Forms.MessageBox.Show("The certificate could not be imported. Error: " + ex.Message, "Error importing certificate.", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+            }
             this.CheckLayout();
         }
 
@@ -436,6 +440,8 @@ namespace TORTARIO.Anbindung.Sample
                         ServiceCert = new X509Certificate2(cert.Export(X509ContentType.Cert));
                         cert.Reset();
                     }
+                    else
+                        pwDlg.Dispose();
                 }
             }
         }
@@ -490,6 +496,7 @@ namespace TORTARIO.Anbindung.Sample
                     Guid g = new Guid(this.tbDocGUID.Text);
                     this.ResultGuid = g;
                 } catch (System.Exception) {
+                    this._resultGuid = Guid.Empty;
                     System.Windows.Forms.MessageBox.Show(string.Format("The text '{0}' is no valid GUID", this.tbDocGUID.Text));
                 }
             }
