@@ -144,7 +144,7 @@ namespace TORTARIO.Tests
         }
 
         [Fact]
-        public void D5_ApplyStopsTheServiceAndStopsAtTheDirectoryCheck()
+        public void D5_ApplyRestartsTheServiceAndStopsAtTheDirectoryCheck()
         {
             // The stand-in CA is taken as trusted root, as an earlier Apply leaves it.
             X509Store root = new X509Store(StoreName.Root, StoreLocation.LocalMachine);
@@ -153,25 +153,41 @@ namespace TORTARIO.Tests
             root.Close();
             ServiceTests.WriteConfig(TestEnv.TempDir(), TestEnv.TempDir(), 8741, 360, "Sunday", "00:00", "00:01");
             string before = File.ReadAllText(exe + ".config");
-            WithEditor(Dialogs.Ok, (form, dialogs) =>
+            bool accept = false;
+            System.Management.ManagementObject service = new System.Management.ManagementObjectSearcher("SELECT * FROM Win32_Service WHERE Name='TORTARIO.FileSystemService'").Get().Cast<System.Management.ManagementObject>().Single();
+            service.InvokeMethod("StartService", null);
+            try
             {
-                System.Management.ManagementObject service = new System.Management.ManagementObjectSearcher("SELECT * FROM Win32_Service WHERE Name='TORTARIO.FileSystemService'").Get().Cast<System.Management.ManagementObject>().Single();
-                service.InvokeMethod("StartService", null);
-                Assert.Equal("Running", service.GetPropertyValue("State"));
+                WithEditor(f => accept || !f.Text.Equals("Accept changes") ? DialogResult.OK : DialogResult.Cancel, (form, dialogs) =>
+                {
+                    Assert.Equal("Running", service.GetPropertyValue("State"));
 
-                Assert.False((bool)TestEnv.Call(form, "ApplyChanges"));
-                Assert.Equal("Stopped", service.GetPropertyValue("State"));
-                Assert.Contains("(the service will be restarted)?", dialogs.Seen[0]);
-                Assert.Contains(dialogs.Seen, s => s.Contains("Create directory"));
-                Assert.Contains(dialogs.Seen, s => s.Contains("Exception was:"));
-                Assert.Contains("Profile Validation failed!", dialogs.Last);
-                Assert.Equal(before, File.ReadAllText(exe + ".config"));
+                    // The service stopped for the question runs again when the user cancels, and
+                    // when a check fails.
+                    Assert.False((bool)TestEnv.Call(form, "ApplyChanges"));
+                    Assert.Contains("(the service will be restarted)?", dialogs.Last);
+                    Assert.Equal("Running", service.GetPropertyValue("State"));
 
-                C<MaskedTextBox>(form, "txtCertificate").Text = "";
-                TestEnv.Set(form, "ServiceCert", null);
-                Assert.False((bool)TestEnv.Call(form, "ApplyChanges"));
-                Assert.Contains("You have not selected a client certificate!", dialogs.Last);
-            });
+                    accept = true;
+                    dialogs.Seen.Clear();
+                    Assert.False((bool)TestEnv.Call(form, "ApplyChanges"));
+                    Assert.Equal("Running", service.GetPropertyValue("State"));
+                    Assert.Contains("(the service will be restarted)?", dialogs.Seen[0]);
+                    Assert.Contains(dialogs.Seen, s => s.Contains("Create directory"));
+                    Assert.Contains(dialogs.Seen, s => s.Contains("Exception was:"));
+                    Assert.Contains("Profile Validation failed!", dialogs.Last);
+                    Assert.Equal(before, File.ReadAllText(exe + ".config"));
+
+                    C<MaskedTextBox>(form, "txtCertificate").Text = "";
+                    TestEnv.Set(form, "ServiceCert", null);
+                    Assert.False((bool)TestEnv.Call(form, "ApplyChanges"));
+                    Assert.Contains("You have not selected a client certificate!", dialogs.Last);
+                });
+            }
+            finally
+            {
+                service.InvokeMethod("StopService", null);
+            }
         }
 
         [Fact]
@@ -207,9 +223,13 @@ namespace TORTARIO.Tests
         {
             WithEditor(Dialogs.Ok, (form, dialogs) =>
             {
-                File.WriteAllText(exe + ".config", File.ReadAllText(exe + ".config").Replace("Service/Service.asmx", "Service/Other.asmx"));
+                File.WriteAllText(exe + ".config", File.ReadAllText(exe + ".config").Replace("Service/Service.asmx", "Service/Other.asmx")
+                    .Replace("<Proxy Port=\"8080\" />", "<Proxy Address=\"proxy.example\" Port=\"3128\" User=\"u\" Password=\"p\" />"));
                 TestEnv.Call(form, "btnReload_Click", null, EventArgs.Empty);
                 Assert.EndsWith("Other.asmx", C<TextBox>(form, "txtSignServiceURL").Text);
+                // The proxy that the file now names is shown, with its port and user.
+                Assert.True(C<CheckBox>(form, "checkBox2").Checked);
+                Assert.Equal("proxy.example:3128 u", C<TextBox>(form, "txtProxy").Text + ":" + C<MaskedTextBox>(form, "txtPort").Text + " " + C<TextBox>(form, "txtProxyUser").Text);
                 Assert.Equal(2, Grid(form).Rows.Count);
 
                 string before = File.ReadAllText(exe + ".config");
