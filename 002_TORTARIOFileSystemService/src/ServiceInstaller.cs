@@ -76,6 +76,9 @@ namespace TORTARIO.FileSystemService
             SDSFileSystemService = Services.OpenSubKey(ServiceName, true); // true -> we want write access
             SDSFileSystemService.SetValue("Description", ServiceDescription);
             SDSFileSystemService.Close();
+            Services.Close();
+            CurrentControlSet.Close();
+            System.Close();
         }
 
         #endregion Install/Uninstall Methods
