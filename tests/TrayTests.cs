@@ -84,7 +84,8 @@ namespace TORTARIO.Tests
             TestEnv.Register();
             TestEnv.Ui(() =>
             {
-                object checker = Checker();
+                // An instance of its own, so that the shared one stays for the other test.
+                object checker = Activator.CreateInstance(CheckerType, true);
                 TestEnv.Call(checker, "Menu_OnExit", null, EventArgs.Empty);
                 Assert.True(TestEnv.Get<bool>(checker, "IsDisposing"));
                 Assert.False(TestEnv.Get<Timer>(checker, "timer").Enabled);

@@ -68,8 +68,8 @@ namespace TORTARIO.FileSystemService.TrayIcon
         {
             string machinename = System.Environment.MachineName;
             using (ManagementObjectSearcher results = new ManagementObjectSearcher(Resources.Win32_Service_Statement))
+            using (ManagementObjectCollection records = results.Get())
             {
-                ManagementObjectCollection records = results.Get();
                 // No match means the service is not installed; more than one match is refused too,
                 // so a command only ever goes to a single service.
                 if (!((null != records) && (1 == records.Count))) // Must only be one record
@@ -99,8 +99,8 @@ namespace TORTARIO.FileSystemService.TrayIcon
         {
             string machinename = System.Environment.MachineName;
             using (ManagementObjectSearcher results = new ManagementObjectSearcher(Resources.Win32_Service_Statement))
+            using (ManagementObjectCollection records = results.Get())
             {
-                ManagementObjectCollection records = results.Get();
                 if (!((null != records) && (1 == records.Count))) // Must only be one record
                 {
                     MessageBox.Show(@"TORTARIO.FileSystemService is not installed. In order to read/write the configuration settings for this service the service must be installed first.", @"Service not installed.", MessageBoxButtons.OK, MessageBoxIcon.Stop);
@@ -129,8 +129,8 @@ namespace TORTARIO.FileSystemService.TrayIcon
         {
             string machinename = System.Environment.MachineName;
             using (ManagementObjectSearcher results = new ManagementObjectSearcher(Resources.Win32_Service_Statement))
+            using (ManagementObjectCollection records = results.Get())
             {
-                ManagementObjectCollection records = results.Get();
                 // With no single match the icon and text keep their last values; only the menu
                 // commands warn the user.
                 if (!((null != records) && (1 == records.Count))) // Must only be one record
@@ -142,6 +142,7 @@ namespace TORTARIO.FileSystemService.TrayIcon
                     foreach (ManagementObject record in records)
                     {
                         string servicestate = record.GetPropertyValue("State").ToString();
+                        Icon shown = notify.Icon;
 
                         switch (servicestate)
                         {
@@ -163,6 +164,7 @@ namespace TORTARIO.FileSystemService.TrayIcon
                                 notify.Icon = new Icon(Assembly.GetExecutingAssembly().GetManifestResourceStream(@"TORTARIO.FileSystemService.TrayIcon.GarriLin_yellow.ico"));
                                 break;
                         }
+                        shown.Dispose();
 
                         notify.BalloonTipTitle = @"TORTARIO.FileSystemService";
                         notify.BalloonTipText = @"Service is " + servicestate;
@@ -184,6 +186,7 @@ namespace TORTARIO.FileSystemService.TrayIcon
             if (!this.IsDisposing) // preventing multiple calls
             {
                 this.timer.Stop();
+                this.notify.Dispose();
                 // After this, a second call, such as the finalizer's after Menu_OnExit, does
                 // nothing.
                 this.IsDisposing = true;
