@@ -127,6 +127,13 @@ namespace TORTARIO.Tests
         [Fact]
         public void D4_CertificateIsBrowsedOrImported()
         {
+            // A wrong password is told in a message, and the editor goes on.
+            WithEditor(f => f is EnterPassword ? Dialogs.Type(f, "wrong") : Dialogs.File(f, Certificates.Pfx), (form, dialogs) =>
+            {
+                TestEnv.Call(form, "btnImportCert_Click", null, EventArgs.Empty);
+                Assert.Contains("Error importing certificate.", dialogs.Last);
+            });
+
             WithEditor(f => f is EnterPassword ? Dialogs.Type(f, Certificates.Password) : Dialogs.File(f, Certificates.Pfx), (form, dialogs) =>
             {
                 MaskedTextBox shown = C<MaskedTextBox>(form, "txtCertificate");
