@@ -136,10 +136,10 @@ namespace TORTARIO.Tests
             {
                 s.StartService();
                 Assert.True(s.IsStarted);
-                Assert.NotEmpty(Service.tl);
+                Assert.NotEmpty(Service.Timers);
                 TestEnv.Call(s, "OnStop");
                 Assert.False(s.IsStarted);
-                Assert.Empty(Service.tl);
+                Assert.Empty(Service.Timers);
             }
         }
 
@@ -190,7 +190,7 @@ namespace TORTARIO.Tests
             Assert.Equal(5000, statistics.GetAverageDuration());
 
             // Each sample's expiry timer is kept with the service's timers.
-            Assert.True(Service.tl.Count >= 3);
+            Assert.True(Service.Timers.Count >= 3);
         }
     }
 }

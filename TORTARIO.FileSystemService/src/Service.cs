@@ -20,7 +20,7 @@ namespace TORTARIO.FileSystemService
 		/// Every timer of the service: the profiles' polling timers, the result retries and the
 		/// statistics' expiry timers. Stopping the service disposes them all.
 		/// </summary>
-		public static TimerList tl = new TimerList();
+		public static TimerList Timers = new TimerList();
 
 		private static readonly Statistics statistics = new Statistics();
 		private readonly List<string> filesInHand = new List<string>();
@@ -44,10 +44,10 @@ namespace TORTARIO.FileSystemService
 
 		protected override void OnStop()
 		{
-			List<Timer> timers = new List<Timer>(tl);
+			List<Timer> timers = new List<Timer>(Timers);
 			foreach (Timer t in timers)
 			{
-				tl.Remove(t);
+				Timers.Remove(t);
 				t.Dispose();
 			}
 			isStarted = false;
@@ -68,7 +68,7 @@ namespace TORTARIO.FileSystemService
 			{
 				if (p.Type != Profile.ProfileType.DirMonitor)
 					continue;
-				tl.Add(new Timer(Poll, p, 0, p.PollingInterval * 1000));
+				Timers.Add(new Timer(Poll, p, 0, p.PollingInterval * 1000));
 				Program.Logger.InfoFormat("Profile {0}: watching {1} for {2}", p.Id, p.InputDir, p.Mask);
 			}
 			isStarted = true;
@@ -175,11 +175,11 @@ namespace TORTARIO.FileSystemService
 			Timer timer = null;
 			timer = new Timer(delegate
 			{
-				tl.Remove(timer);
+				Timers.Remove(timer);
 				timer.Dispose();
 				Fetch(current, docId, sent);
 			}, null, Timeout.Infinite, Timeout.Infinite);
-			tl.Add(timer);
+			Timers.Add(timer);
 			timer.Change(dueTime, Timeout.Infinite);
 		}
 

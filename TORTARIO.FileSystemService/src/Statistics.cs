@@ -9,7 +9,7 @@ namespace TORTARIO.FileSystemService
 	/// </summary>
 	public class Statistics
 	{
-		private DurationList d = new DurationList();
+		private DurationList durations = new DurationList();
 
 		/// <summary>
 		/// Average of operation durations in milliseconds.
@@ -24,14 +24,14 @@ namespace TORTARIO.FileSystemService
 			{
 				int iDur;
 				TimeSpan tDur = new TimeSpan();
-				foreach (TimeSpan t in d)
+				foreach (TimeSpan t in durations)
 				{
 					tDur = tDur.Add(t);
 				}
 				// With no samples the average is 5000 ms; it is capped at 5000 and non-positive
 				// results also fall back to 5000.
-				if (d.Count == 0) iDur = 5000;
-				else iDur = (int)tDur.TotalMilliseconds / d.Count > 5000 ? 5000 : (int)tDur.TotalMilliseconds / d.Count;
+				if (durations.Count == 0) iDur = 5000;
+				else iDur = (int)tDur.TotalMilliseconds / durations.Count > 5000 ? 5000 : (int)tDur.TotalMilliseconds / durations.Count;
 				if(iDur <= 0) iDur = 5000;
 				return iDur;
 			}
@@ -50,7 +50,7 @@ namespace TORTARIO.FileSystemService
 			Monitor.Enter(typeof(Statistics));
 			try
 			{
-				d.Insert(t);
+				durations.Insert(t);
 			}
 			finally
 			{
@@ -71,7 +71,7 @@ namespace TORTARIO.FileSystemService
 				int iRet = 5000;
 				// Example: 60 samples averaging 4000 ms gives 60/30 + 2000 = 2002, which is raised
 				// to 5000; the result is therefore never below 5000.
-				iRet = d.Count / 30 + (int)(0.5 * GetAverageDuration());
+				iRet = durations.Count / 30 + (int)(0.5 * GetAverageDuration());
 				if (iRet <= 5000 || iRet >= Int32.MaxValue) iRet = 5000;
 				return iRet;
 			}
@@ -94,24 +94,24 @@ namespace TORTARIO.FileSystemService
 		public new void Insert(TimeSpan t)
 		{
 			// Each sample lives for ten minutes; a one-shot timer removes it again and is kept in
-			// Service.tl until it fires.
+			// Service.Timers until it fires.
 			base.Insert(0, t);
-			TimerCallback tcb = new TimerCallback(t,this);
-			Timer ti = new Timer(tcb.TimerStateCallback, null, (int)new TimeSpan(0, 10, 0).TotalMilliseconds, -1); //default is 10 minutes
-			tcb.ti = ti;
-			Service.tl.Add(ti);
+			TimerCallback callback = new TimerCallback(t,this);
+			Timer timer = new Timer(callback.TimerStateCallback, null, (int)new TimeSpan(0, 10, 0).TotalMilliseconds, -1); //default is 10 minutes
+			callback.timer = timer;
+			Service.Timers.Add(timer);
 		}
 
 		class TimerCallback
 		{
-			public Timer ti;
-			public DurationList an;
+			public Timer timer;
+			public DurationList durations;
 			public TimeSpan t;
-			public TimerCallback(TimeSpan t, DurationList an)
+			public TimerCallback(TimeSpan t, DurationList durations)
 			{
 				this.t = t;
-				this.an = an;
-				this.ti = null;
+				this.durations = durations;
+				this.timer = null;
 			}
 			public void TimerStateCallback(Object state)
 			{
@@ -120,10 +120,10 @@ namespace TORTARIO.FileSystemService
 				{
 					// This runs on a timer thread, so it takes the same lock as the readers before
 					// removing the sample.
-					an.Remove(t);
-					Service.tl.Remove(ti);
-					if (ti != null)
-						ti.Dispose();
+					durations.Remove(t);
+					Service.Timers.Remove(timer);
+					if (timer != null)
+						timer.Dispose();
 				}
 				finally
 				{
