@@ -87,7 +87,7 @@ namespace TORTARIO.Tests
                 // An instance of its own, so that the shared one stays for the other test.
                 object checker = Activator.CreateInstance(CheckerType, true);
                 TestEnv.Call(checker, "Menu_OnExit", null, EventArgs.Empty);
-                Assert.True(TestEnv.Get<bool>(checker, "IsDisposing"));
+                Assert.True(TestEnv.Get<bool>(checker, "isDisposed"));
                 Assert.False(TestEnv.Get<Timer>(checker, "timer").Enabled);
             });
         }

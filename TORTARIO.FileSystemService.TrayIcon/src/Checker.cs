@@ -18,7 +18,7 @@ namespace TORTARIO.FileSystemService.TrayIcon
         /// </summary>
         private static readonly Checker checker = new Checker(); // load before executed any static methods          
 
-        private bool IsDisposing = false;
+        private bool isDisposed = false;
 
         /// <summary>
         /// A Windows Forms timer raises Tick on the UI thread, so timer_Tick may update the menu
@@ -66,7 +66,6 @@ namespace TORTARIO.FileSystemService.TrayIcon
 
         private void StartService_Click(Object sender, EventArgs e)
         {
-            string machinename = System.Environment.MachineName;
             using (ManagementObjectSearcher results = new ManagementObjectSearcher(Resources.Win32_Service_Statement))
             using (ManagementObjectCollection records = results.Get())
             {
@@ -97,7 +96,6 @@ namespace TORTARIO.FileSystemService.TrayIcon
 
         private void StopService_Click(Object sender, EventArgs e)
         {
-            string machinename = System.Environment.MachineName;
             using (ManagementObjectSearcher results = new ManagementObjectSearcher(Resources.Win32_Service_Statement))
             using (ManagementObjectCollection records = results.Get())
             {
@@ -127,7 +125,6 @@ namespace TORTARIO.FileSystemService.TrayIcon
 
         private void timer_Tick(Object sender, EventArgs e)
         {
-            string machinename = System.Environment.MachineName;
             using (ManagementObjectSearcher results = new ManagementObjectSearcher(Resources.Win32_Service_Statement))
             using (ManagementObjectCollection records = results.Get())
             {
@@ -183,13 +180,13 @@ namespace TORTARIO.FileSystemService.TrayIcon
 
         public void Dispose()
         {
-            if (!this.IsDisposing) // preventing multiple calls
+            if (!this.isDisposed) // preventing multiple calls
             {
                 this.timer.Stop();
                 this.notify.Dispose();
                 // After this, a second call, such as the finalizer's after Menu_OnExit, does
                 // nothing.
-                this.IsDisposing = true;
+                this.isDisposed = true;
             }
         }
 
