@@ -205,7 +205,7 @@ namespace TORTARIO.Tests
                 DataGridView grid = Grid(form);
                 grid.Rows.Add(new object[] { "7", "DirMonitor", "30", "600", "/data/in2", "...", "/data/out2", "...", "*.xml" });
                 form.ApplyProfiles();
-                Config c = C<Config>(form, "_c");
+                Config c = C<Config>(form, "_section");
                 c.Certificate = cert;
                 c.ServiceWindow = new ServiceWindow { On = "Monday", From = "01:00", To = "02:30" };
                 c.Proxy = new TORTARIO.FileSystemService.WebProxy { Address = "proxy.example", Port = 3128, User = "u", Password = "p" };
