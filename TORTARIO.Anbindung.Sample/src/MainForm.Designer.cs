@@ -70,10 +70,7 @@ namespace TORTARIO.Anbindung.Sample
                 int pport;
                 if (!string.IsNullOrEmpty(tbProxyAddress.Text) && int.TryParse(tbProxyPort.Text, out pport))
                 {
-                    string paddr = tbProxyAddress.Text;
-                    string puser = tbProxyUser.Text;
-                    string ppass = tbProxyPassword.Text;
-                    return this.InitializeWebProxy(paddr, pport, puser, ppass);
+                    return this.InitializeWebProxy(tbProxyAddress.Text, pport, tbProxyUser.Text, tbProxyPassword.Text);
                 }
                 return null;
             }

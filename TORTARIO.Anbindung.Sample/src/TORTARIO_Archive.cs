@@ -52,8 +52,7 @@ namespace TORTARIO.Anbindung.Sample
 
                 // Only SysObjectID is read from the passed file; the lookup is always in Invoices
                 // as a Document.
-                FileVO3 fileVO = archive.GetDocument(file.SysObjectID, ArchiveNameType.Invoices, DocumentTypeType.Document);
-                return fileVO;
+                return archive.GetDocument(file.SysObjectID, ArchiveNameType.Invoices, DocumentTypeType.Document);
             }
         }
 
@@ -72,8 +71,7 @@ namespace TORTARIO.Anbindung.Sample
                 // Asks for at most 20 entries starting at position 0, so a document with more
                 // entries comes back cut short. retrieveContent decides whether file content is
                 // included.
-                FileVO3[] files = archive.GetDocumentList(docId, ArchiveNameType.Invoices, DocumentTypeType.Document, 20, 0, retrieveContent);
-                return files;
+                return archive.GetDocumentList(docId, ArchiveNameType.Invoices, DocumentTypeType.Document, 20, 0, retrieveContent);
             }
         }
 
@@ -122,8 +120,7 @@ namespace TORTARIO.Anbindung.Sample
                 // Setze das Service - Zertifikat (inklusive der privaten Schluessel)
                 archive.ClientCertificates.Add(ServiceCert);
 
-                FileVO3 fileVO = archive.GetSignature(docId, ArchiveNameType.Invoices, DocumentTypeType.Document);
-                return fileVO;
+                return archive.GetSignature(docId, ArchiveNameType.Invoices, DocumentTypeType.Document);
             }
         }
 
@@ -141,8 +138,7 @@ namespace TORTARIO.Anbindung.Sample
 
                 // Uses the same fixed Invoices archive and Document type as the other lookups, so
                 // documents stored elsewhere are not found here.
-                FileVO3 fileVO = archive.GetVerification(docId, ArchiveNameType.Invoices, DocumentTypeType.Document);
-                return fileVO;
+                return archive.GetVerification(docId, ArchiveNameType.Invoices, DocumentTypeType.Document);
             }
         }
     }

@@ -76,12 +76,12 @@ namespace TORTARIO.Anbindung.Sample
         public Guid SignCompressArchive(string fileName, signatureProfileType profile)
         {
             // fileName beinhaltet den gesamten Pfad und den Dateinamen
-            FileVO fileVO1 = new FileVO();
+            FileVO fileVO = new FileVO();
             // Only the bare file name goes to the service; the directory part of the path stays
             // local.
-            fileVO1.FileName = Path.GetFileName(fileName);
+            fileVO.FileName = Path.GetFileName(fileName);
             // Datei in ein Charstream umwandeln
-            fileVO1.Data = System.IO.File.ReadAllBytes(fileName);
+            fileVO.Data = System.IO.File.ReadAllBytes(fileName);
 
             // The archive target is fixed to Invoices as a plain Document, with both ArchiSig and
             // Archivable set to false; callers cannot change these.
@@ -104,7 +104,7 @@ namespace TORTARIO.Anbindung.Sample
 
                 // The returned Guid identifies the archived document and is what the archive-side
                 // lookups by docId expect.
-                return receiver.SignCompressArchive(fileVO1, profile, archive);
+                return receiver.SignCompressArchive(fileVO, profile, archive);
             }
         }
 
@@ -115,10 +115,10 @@ namespace TORTARIO.Anbindung.Sample
         public Guid SignVerifyCompressArchive(string fileName, signatureProfileType profile)
         {
             // fileName beinhaltet den gesamten Pfad und den Dateinamen
-            FileVO fileVO1 = new FileVO();
-            fileVO1.FileName = Path.GetFileName(fileName);
+            FileVO fileVO = new FileVO();
+            fileVO.FileName = Path.GetFileName(fileName);
             // Datei in ein Charstream umwandeln
-            fileVO1.Data = System.IO.File.ReadAllBytes(fileName);
+            fileVO.Data = System.IO.File.ReadAllBytes(fileName);
 
             ArchiveVO archive = new ArchiveVO();
             archive.ArchiveName = ArchiveNameType.Invoices;
@@ -137,7 +137,7 @@ namespace TORTARIO.Anbindung.Sample
                 // Setze das Service - Zertifikat (inklusive der privaten Schluessel)
                 receiver.ClientCertificates.Add(ServiceCert);
 
-                return receiver.SignVerifyCompressArchive(fileVO1, profile, archive);
+                return receiver.SignVerifyCompressArchive(fileVO, profile, archive);
             }
         }
 
@@ -147,10 +147,10 @@ namespace TORTARIO.Anbindung.Sample
         public Guid VerifyCompressArchive(string fileName, signatureProfileType profile)
         {
             // fileName beinhaltet den gesamten Pfad und den Dateinamen
-            FileVO fileVO1 = new FileVO();
-            fileVO1.FileName = Path.GetFileName(fileName);
+            FileVO fileVO = new FileVO();
+            fileVO.FileName = Path.GetFileName(fileName);
             // Datei in ein Charstream umwandeln
-            fileVO1.Data = System.IO.File.ReadAllBytes(fileName);
+            fileVO.Data = System.IO.File.ReadAllBytes(fileName);
 
             ArchiveVO archive = new ArchiveVO();
             archive.ArchiveName = ArchiveNameType.Invoices;
@@ -171,7 +171,7 @@ namespace TORTARIO.Anbindung.Sample
 
                 // The whole file is held in memory and sent in one request, so large files cost
                 // their full size in memory.
-                return receiver.VerifyCompressArchive(fileVO1, verificationLevelType.Live, archive);
+                return receiver.VerifyCompressArchive(fileVO, verificationLevelType.Live, archive);
             }
         }
     }
