@@ -8,7 +8,6 @@ namespace System.Security.Cryptography.X509Certificates
     public enum X509SelectionFlag
     {
         SingleSelection = 0,
-        MultiSelection = 1,
     }
 
     public static class X509Certificate2UI
@@ -23,7 +22,6 @@ namespace System.Security.Cryptography.X509Certificates
                 form.Height = 300;
                 Label label = new Label { Text = message, Dock = DockStyle.Top, Height = 40 };
                 ListBox list = new ListBox { Dock = DockStyle.Fill };
-                list.SelectionMode = selectionFlag == X509SelectionFlag.MultiSelection ? SelectionMode.MultiExtended : SelectionMode.One;
                 foreach (X509Certificate2 cert in certificates)
                     list.Items.Add(cert.Subject + " (SerialNumber: " + cert.SerialNumber + "; Issuer: " + cert.Issuer + ")");
                 if (list.Items.Count > 0)
@@ -38,11 +36,8 @@ namespace System.Security.Cryptography.X509Certificates
                 form.Controls.Add(buttons);
                 form.AcceptButton = ok;
                 form.CancelButton = cancel;
-                if (form.ShowDialog() == DialogResult.OK)
-                {
-                    foreach (int index in list.SelectedIndices)
-                        chosen.Add(certificates[index]);
-                }
+                if (form.ShowDialog() == DialogResult.OK && list.SelectedIndex >= 0)
+                    chosen.Add(certificates[list.SelectedIndex]);
             }
             return chosen;
         }

@@ -107,13 +107,9 @@ namespace System.Management
 
         public object GetPropertyValue(string propertyName)
         {
-            switch (propertyName)
-            {
-                case "State": return RunningProcess() != null ? "Running" : "Stopped";
-                case "Name": return name;
-                case "PathName": return imagePath;
-                default: throw new ArgumentException("Not found: " + propertyName);
-            }
+            if (propertyName != "State")
+                throw new ArgumentException("Not found: " + propertyName);
+            return RunningProcess() != null ? "Running" : "Stopped";
         }
 
         /// <summary>
