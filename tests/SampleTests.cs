@@ -40,8 +40,7 @@ namespace TORTARIO.Tests
                 using (MainForm form = new MainForm())
                 using (Dialogs dialogs = new Dialogs(answer))
                 {
-                    // appSettings as the sample's config file gives them; under the test host,
-                    // Mono's settings provider turns ConfigurationManager to the host's file.
+                    // appSettings as the sample's config file gives them, for the same reason.
                     TestEnv.Set(form, "_config", new System.Collections.Specialized.NameValueCollection { { "CertIssuer", "CN=SDS Stand-in CA" } });
                     form.Show();
                     Application.DoEvents();
